@@ -35,7 +35,8 @@ namespace Elvono.Identity.Service
 
         public virtual async Task<TDto> Create(TCreateDto model)
         {
-            var resource = default(TEntity);
+            var resource = Mapper.Map<TCreateDto, TEntity>(model);
+            Repo.Add(resource);
             CreatePreCommit(model, resource);
             await Uow.Commit();
             return Mapper.Map<TEntity, TDto>(resource);
@@ -88,8 +89,19 @@ namespace Elvono.Identity.Service
         public virtual async Task<TDto> Patch(int id, JsonPatchDocument model)
         {
             var resource = await Repo.FindById(id).FirstOrDefaultAsync();
+            OnPatching(model);
+            model.ApplyTo(resource);
             await Uow.Commit();
             return Mapper.Map<TEntity, TDto>(resource);
+        }
+
+        /// <summary>
+        /// Removes the record with this id and commits.
+        /// </summary>
+        public virtual async Task Delete(int id)
+        {
+            Repo.Delete(await Repo.FindById(id).FirstOrDefaultAsync());
+            await Uow.Commit();
         }
 
         /// <summary>

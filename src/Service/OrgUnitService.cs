@@ -1,4 +1,5 @@
 using Elvono.DataAccess;
+using Elvono.DTO;
 using Elvono.Identity.Entities;
 using Elvono.Identity.Model;
 using Elvono.Identity.Repository;
