@@ -154,9 +154,10 @@ namespace Elvono.Identity.Tests
                 await manager.AddPasswordAsync(await manager.FindByIdAsync(user.Id.ToString()), "Old-pass1"));
             Assert.True(added.Succeeded);
 
-            await Host.Request((UserManager manager) => manager.ChangePassword(user.Id, "Wrong-pass1", "New-pass1"));
+            Assert.False((await Host.Request((UserManager manager) => manager.ChangePassword(user.Id, "Wrong-pass1", "New-pass1"))).Succeeded);
+            Assert.False((await Host.Request((UserManager manager) => manager.ChangePassword(999, "Old-pass1", "New-pass1"))).Succeeded);
             Assert.True(await Check("Old-pass1"));
-            await Host.Request((UserManager manager) => manager.ChangePassword(user.Id, "Old-pass1", "New-pass1"));
+            Assert.True((await Host.Request((UserManager manager) => manager.ChangePassword(user.Id, "Old-pass1", "New-pass1"))).Succeeded);
             Assert.True(await Check("New-pass1"));
             Assert.False(await Check("Old-pass1"));
         }

@@ -70,12 +70,14 @@ namespace Elvono.Identity.Tests
             patch.Replace("/firstname", "Ada");
             patch.Replace("/ID", 99);
             patch.Replace("/Subordinates", new[] { new { UserName = "intruder" } });
+            patch.Add("/subordinates/-", new { UserName = "intruder" });
 
             var patched = await Host.Request((IUserService users) => users.Patch(boss.Id, patch));
 
             Assert.Equal("Ada", patched.Firstname);
             var stored = await Host.Request((ElvonoIdentityDbContext db) => db.Users.Include(u => u.Subordinates).SingleAsync(u => u.UserName == "boss"));
             Assert.Equal((boss.Id, "Ada", 1), (stored.Id, stored.Firstname, stored.Subordinates.Count));
+            Assert.Null(await Host.Request((IUserService users) => users.Patch(999, patch)));
         }
 
         [Fact]

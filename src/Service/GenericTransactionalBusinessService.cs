@@ -86,9 +86,14 @@ namespace Elvono.Identity.Service
                 );
         }
 
+        /// <summary>
+        /// Returns null, as Get does, when no row has this id.
+        /// </summary>
         public virtual async Task<TDto> Patch(int id, JsonPatchDocument model)
         {
             var resource = await Repo.FindById(id).FirstOrDefaultAsync();
+            if (resource == null)
+                return null;
             OnPatching(model);
             model.ApplyTo(resource);
             await Uow.Commit();

@@ -33,12 +33,15 @@ namespace Elvono.Identity.Service
 
         /// <summary>
         /// FindByIdAsync takes a string key, so the int id is converted with ToString. The new
-        /// password is checked by the configured password validators.
+        /// password is checked by the configured password validators. Returns a failed result for
+        /// an unknown user, a wrong current password or a new password the validators refuse.
         /// </summary>
-        public async Task ChangePassword(int userId, string currentPassword, string newPassword)
+        public async Task<IdentityResult> ChangePassword(int userId, string currentPassword, string newPassword)
         {
             var user = await FindByIdAsync(userId.ToString());
-            await ChangePasswordAsync(user, currentPassword, newPassword);
+            if (user == null)
+                return IdentityResult.Failed(new IdentityError { Code = "UserNotFound", Description = $"User {userId} was not found." });
+            return await ChangePasswordAsync(user, currentPassword, newPassword);
         }
     }
 }

@@ -67,14 +67,16 @@ namespace Elvono.Identity.Service
         }
 
         /// <summary>
-        /// Runs the base patch handling first, then drops every operation on "/subordinates"
-        /// (case-insensitive), so a patch never changes subordinates; other operations stay.
+        /// Runs the base patch handling first, then drops every operation on "/subordinates" or a
+        /// path below it (case-insensitive), so a patch never changes subordinates; other
+        /// operations stay.
         /// </summary>
         protected override void OnPatching(JsonPatchDocument model)
         {
             base.OnPatching(model);
 
-            model.Operations.RemoveAll(o => o.path.Equals("/subordinates", StringComparison.InvariantCultureIgnoreCase));
+            model.Operations.RemoveAll(o => o.path.Equals("/subordinates", StringComparison.InvariantCultureIgnoreCase)
+                || o.path.StartsWith("/subordinates/", StringComparison.InvariantCultureIgnoreCase));
         }
 
         #region - IUserService Impl. -
