@@ -18,17 +18,17 @@ namespace Elvono.Identity.Service
         /// Read only. It is used to list the users linked to a unit.
         /// </summary>
         private readonly IUserRepository _userRepo;
-        private readonly IOrgUnitUserRepository _orgUnitUseRepo;
+        private readonly IOrgUnitUserRepository _orgUnitUserRepo;
         private readonly IOrgUnitModulePermissionRepository _orgUnitModulePermissionRepo;
 
         public OrgUnitService(IUserRepository userRepo,
-            IOrgUnitUserRepository orgUnitUseRepo,
+            IOrgUnitUserRepository orgUnitUserRepo,
             IOrgUnitModulePermissionRepository orgUnitModulePermissionRepo, IOrgUnitRepository repo,
             IObjectMapper mapper,
             IUnitOfWork uow) : base(repo, mapper, uow)
         {
             _userRepo = userRepo;
-            _orgUnitUseRepo = orgUnitUseRepo;
+            _orgUnitUserRepo = orgUnitUserRepo;
             _orgUnitModulePermissionRepo = orgUnitModulePermissionRepo;
         }
 
@@ -112,14 +112,14 @@ namespace Elvono.Identity.Service
         public Task AddUser(int orgUnitId, int userId)
         {
             // Writes only the link row. The unit and the user are not loaded or checked here.
-            _orgUnitUseRepo.Add(new OrgUnitUser { OrgUnitId = orgUnitId, UserId = userId });
+            _orgUnitUserRepo.Add(new OrgUnitUser { OrgUnitId = orgUnitId, UserId = userId });
             return Uow.Commit();
         }
 
         public Task RemoveUser(int orgUnitId, int userId)
         {
             // The link row is deleted by its composite key values alone.
-            _orgUnitUseRepo.Delete(new OrgUnitUser { OrgUnitId = orgUnitId, UserId = userId });
+            _orgUnitUserRepo.Delete(new OrgUnitUser { OrgUnitId = orgUnitId, UserId = userId });
             return Uow.Commit();
         }
     }

@@ -20,7 +20,7 @@ namespace Elvono.Identity.Service
             ILookupNormalizer keyNormalizer,
             IdentityErrorDescriber errors,
             ILogger<RoleManager> logger,
-            IHttpContextAccessor httpContextaAcessor) : base(store, roleValidators, keyNormalizer, errors, logger, httpContextaAcessor)
+            IHttpContextAccessor httpContextAccessor) : base(store, roleValidators, keyNormalizer, errors, logger, httpContextAccessor)
         {
         }
     }

@@ -34,14 +34,14 @@ namespace Elvono.Identity.Service
         #region - Constructor -
 
         public UserService(IOrgUnitUserRepository orgUnitUserRepo, IRoleRepository roleRepository,
-            IUserRoleRepository userRoleRepository, IUserModulePermissionRepository userModulePErmissionRepo,
+            IUserRoleRepository userRoleRepository, IUserModulePermissionRepository userModulePermissionRepo,
             IPasswordHasher<AppUser> passwordHasher, IUserRepository repo, IObjectMapper mapper,
             IUnitOfWork uow) : base(repo, mapper, uow)
         {
             _orgUnitUserRepo = orgUnitUserRepo;
             _roleRepository = roleRepository;
             _userRoleRepository = userRoleRepository;
-            _userModulePermissionRepo = userModulePErmissionRepo;
+            _userModulePermissionRepo = userModulePermissionRepo;
             _passwordHasher = passwordHasher;
         }
 
